@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GUIResize : MonoBehaviour
+{
+	public float originalWidth = 1024f;
+
+	public float originalHeight = 600f;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnGUI()
+	{
+		Vector2 vector = new Vector2((float)Screen.width / originalWidth, (float)Screen.height / originalHeight);
+		Matrix4x4 identity = Matrix4x4.identity;
+		// The translation of one unit shifts every later GUI call in this pass by one scaled unit.
+		identity.SetTRS(new Vector3(1f, 1f, 1f), Quaternion.identity, new Vector3(vector.x, vector.y, 1f));
+		GUI.matrix = identity;
+	}
+}

@@ -1,0 +1,101 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Builds the train sounds at run time and fades their volume towards mainControl.targetVolume,
+/// with an occasional random horn.
+/// </summary>
+[Serializable]
+public class mainSounds : MonoBehaviour
+{
+        public AudioClip trainPass;
+        public AudioClip trainHorn;
+        public AudioSource trainPassObj;
+        public AudioSource trainHornObj;
+        public AudioSource trainStop;
+        public float timeCount;
+
+        public bool trainSoundPlaying;
+
+        mainControl mControl;
+        float rndm;
+
+        float targetVolume;
+        float currentVolume;
+
+        public mainSounds (){
+        }
+
+        public virtual void Start (){
+                mControl = ((mainControl)GameObject.Find("mainControl").GetComponent("mainControl"));
+                // Three AudioSources on this object, with clips loaded from Resources/Sounds.
+                this.trainPassObj = (AudioSource)((Component)this).gameObject.AddComponent(typeof(AudioSource));
+                AudioSource TrainsPassObj = trainPassObj;
+                TrainsPassObj.clip = (AudioClip)Resources.Load("Sounds/chugchug1");
+                this.trainHornObj = (AudioSource)((Component)this).gameObject.AddComponent(typeof(AudioSource));
+                AudioSource TrainHornObj = trainHornObj;
+                TrainHornObj.clip = (AudioClip)Resources.Load("Sounds/sound 54");
+
+                this.trainStop = (AudioSource)((Component)this).gameObject.AddComponent(typeof(AudioSource));
+                AudioSource TrainStop = trainStop;
+                TrainStop.clip = (AudioClip)Resources.Load("Sounds/trainstop");
+        }
+
+        public virtual void OnGUI (){
+
+                bool 
+                        cond = true;
+
+                // Mutes at once while paused; Update reapplies the faded volume each frame.
+                if (mControl.pauseGame == cond){
+                        trainPassObj.volume = 0.0f;
+                        trainHornObj.volume = 0.0f;
+                }
+                else{
+                        // The looping train sound starts once, the first time the game is not in
+                        // the intro and not paused.
+                        if (trainSoundPlaying == false && mainControl.selectMode != "introGame"){
+                                AudioSource TrainsPassObj = trainPassObj;
+                                TrainsPassObj.loop = true;
+                                TrainsPassObj.Play();
+                                trainSoundPlaying = true;
+                        }
+                }
+        }
+
+        public virtual void Update (){
+
+                bool 
+                        cond = true;
+
+                targetVolume = mControl.targetVolume;
+                // Moves 1/20 of the remaining gap each frame, e.g. from 0 towards 1: 0.05, then
+                // 0.0975, then about 0.143.
+                currentVolume = (currentVolume - ((currentVolume - targetVolume) / 20));
+
+                trainPassObj.volume = currentVolume;
+                trainHornObj.volume = currentVolume;
+
+                if(mControl.pauseGame == cond){
+                        trainHornObj.Stop();
+                        return;
+                }
+
+                if (!trainHornObj.isPlaying){
+                        timeCount += Time.deltaTime;
+                }
+
+                // Follows the camera.
+                this.transform.position = GameObject.Find("Camera").transform.position;
+                rndm = UnityEngine.Random.Range(0, 2);
+                mainControl target = ((mainControl)GameObject.Find("mainControl").GetComponent("mainControl"));
+                // Every 3 s of horn silence there are even odds of a horn blast; the timer resets
+                // either way.
+                if (timeCount > 3 && mainControl.selectMode != "levelComplete") {
+                        if (rndm == 1 && trainHornObj.isPlaying == false){
+                                trainHornObj.Play();
+                        }
+                        timeCount = 0.0f;
+                }
+        }
+}

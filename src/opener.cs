@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class opener : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void skipGame()
+	{
+		// Loads the scene named "prelad" as written here.
+		Application.LoadLevel("prelad");
+	}
+}
