@@ -14,7 +14,7 @@ public class opener : MonoBehaviour
 
 	public virtual void skipGame()
 	{
-		// Loads the scene named "prelad" as written here.
-		Application.LoadLevel("prelad");
+		// Loads the scene that holds preload.
+		Application.LoadLevel("preload");
 	}
 }

@@ -18,7 +18,7 @@ public class vagon_random : MonoBehaviour
 
     private UnityEngine.Animator tekerAni2;
 
-    public override void Start()
+    public virtual void Start()
     {
         // Needs a scene object named "mainControl" carrying that component, or this throws.
         mControl = (mainControl)UnityEngine.GameObject.Find("mainControl").GetComponent("mainControl");
@@ -64,11 +64,11 @@ public class vagon_random : MonoBehaviour
         }
     }
 
-    public override void Update()
+    public virtual void Update()
     {
     }
 
-    public override void Main()
+    public virtual void Main()
     {
     }
 
