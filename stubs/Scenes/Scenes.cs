@@ -65,10 +65,13 @@ public static class Scenes
         Text("gamePlayCoins", coinBar, -7f, 4f);
         Button("exitBtn", ui, 7.5f, 4f, "mainControl.mainFunctions.exitPopup");
 
+        // Unity leaves the order of scripts open: here the two buttons update before gamePlayButtons, which
+        // clears their isButtonDown when no arrow key is held, so that a held button reaches the player.
+        GameObject jump = Button("JumpBtn", null, 6f, -3f, "Player.playerCustom.JumpIn", "Player.playerCustom.JumpOut");
+        GameObject crouch = Button("CrouchBtn", null, -6f, -3f, "Player.playerCustom.CrouchIn", "Player.playerCustom.CrouchOut");
         GameObject buttons = Make("GamePlayButtons", null, 0f, 0f);
         buttons.AddComponent<gamePlayButtons>();
-        Button("JumpBtn", buttons, 6f, -3f, "Player.playerCustom.JumpIn", "Player.playerCustom.JumpOut");
-        Button("CrouchBtn", buttons, -6f, -3f, "Player.playerCustom.CrouchIn", "Player.playerCustom.CrouchOut");
+        jump.transform.parent = crouch.transform.parent = buttons.transform;
 
         GameObject exitPopup = Make("ExitPopup", null, 0f, 0f);
         Picture(exitPopup, "exitPopup", 400, 300);
@@ -246,7 +249,7 @@ public static class Scenes
         text.textTransform = new Rect(0f, 0f, 200f, 40f);
     }
 
-    static void Button(string name, GameObject parent, float x, float y, string target, string releaseTarget = "GameObject.Component.Function")
+    static GameObject Button(string name, GameObject parent, float x, float y, string target, string releaseTarget = "GameObject.Component.Function")
     {
         addButtonGUI button = Make(name, parent, x, y).AddComponent<addButtonGUI>();
         button.buttonTexture = Blank(name, 100, 60);
@@ -255,5 +258,6 @@ public static class Scenes
         button.outTargetFunction = releaseTarget;
         button.horizontalAlign = horizontalModes.center;
         button.verticalAlign = verticalModes.center;
+        return button.gameObject;
     }
 }

@@ -131,6 +131,7 @@ namespace UnityEngine
         public override string name { get { return owner.name; } set { owner.name = value; } }
         public string tag { get { return owner.tag; } set { owner.tag = value; } }
         public Component GetComponent(string type) { return owner.GetComponent(type); }
+        public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
         public void SendMessage(string methodName) { owner.SendMessage(methodName); }
         public Renderer renderer { get { return owner.renderer; } }
         public Collider2D collider2D { get { return owner.collider2D; } }
