@@ -179,6 +179,9 @@ public class JobTests
         int shown = 0;
         foreach (Transform child in group.transform) shown += child.gameObject.activeInHierarchy ? 1 : 0;
         Assert.Equal(1, shown);
+        var behind = (GameObject)Object.Instantiate(Resources.Load("CoinGroups"), new Vector2(Player.position.x - 20, 5), Quaternion.identity);
+        Host.Frames(2);
+        Assert.Equal(0, behind.transform.GetChild(0).childCount);
     }
 
     [Fact]
@@ -425,6 +428,7 @@ public class JobTests
         Assert.Equal(500, GUI.depth);
 
         Game("startGame");
+        Assert.Equal("(17, 515, 150, 50)", Host.drawn.Find(d => d.owner == "coinBar").rect.ToString());
         Host.Hold(KeyCode.UpArrow);
         Get<gamePlayButtons>("GamePlayButtons").Update();
         Assert.True(Get<addButtonGUI>("JumpBtn").isButtonDown);
@@ -460,6 +464,7 @@ public class JobTests
         Assert.True(Until(() => Sounds.footStep1.isPlaying, 20));
         Assert.True(Until(() => Sounds.footStep2.isPlaying, 20));
         Assert.False(Sounds.footStep1.isPlaying);
+        Assert.True(Until(() => Sounds.footStep1.isPlaying, 20));
     }
 
     [Fact]

@@ -96,6 +96,7 @@ namespace UnityEngine
             if (o is GameObject g)
             {
                 foreach (Transform child in g.transform) Remove(child.gameObject);
+                g.transform.SetParentLocal(null);
                 foreach (Component c in g.components) c.destroyed = true;
                 objects.Remove(g);
                 g.destroyed = true;

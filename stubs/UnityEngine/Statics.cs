@@ -33,7 +33,12 @@ namespace UnityEngine
         internal static int? pendingLevel;
         public static int loadedLevel { get; internal set; }
         public static void LoadLevel(int index) { pendingLevel = index; }
-        public static void LoadLevel(string name) { pendingLevel = Host.scenes.FindIndex(s => s.Key == name); }
+        public static void LoadLevel(string name)
+        {
+            int index = Host.scenes.FindIndex(s => s.Key == name);
+            if (index < 0) Debug.Log("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
+            else pendingLevel = index;
+        }
         public static void Quit() { Host.quit = true; }
     }
 
