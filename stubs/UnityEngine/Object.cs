@@ -57,7 +57,7 @@ namespace UnityEngine
             for (Type t = from.GetType(); t != null && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || (!f.IsPublic && t.Namespace != "UnityEngine")) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute), false) || (!f.IsPublic && t.Namespace != "UnityEngine")) continue;
                     object value = f.GetValue(from);
                     if (value is Object o && map.TryGetValue(o, out Object mapped)) value = mapped;
                     f.SetValue(to, value);
