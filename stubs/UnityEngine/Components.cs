@@ -50,7 +50,7 @@ namespace UnityEngine
             float length = Vector2.Distance(new Vector2(0f, 0f), direction);
             Vector2 d = length == 0f ? direction : direction * (1f / length);
             var best = new RaycastHit2D { distance = float.MaxValue };
-            foreach (GameObject o in Host.objects.ToArray())
+            foreach (GameObject o in Host.objects)
             {
                 if (!o || !o.activeInHierarchy || o.layer == 2) continue;
                 foreach (Component c in o.components)

@@ -12,7 +12,7 @@ namespace UnityEngine
         internal static List<Object> pendingDestroy = new List<Object>();
         internal static List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
         static Dictionary<string, Type> types = new Dictionary<string, Type>();
-        static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         internal static string guiOwner;
 
         public static List<Drawn> drawn = new List<Drawn>();
@@ -122,11 +122,11 @@ namespace UnityEngine
         {
             Type type = target.GetType();
             MethodInfo m;
-            if (!methods.TryGetValue(type.FullName + "." + name, out m))
+            if (!methods.TryGetValue((type, name), out m))
             {
                 for (Type t = type; m == null && t != null; t = t.BaseType)
                     m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                methods[type.FullName + "." + name] = m;
+                methods[(type, name)] = m;
             }
             if (m == null) return false;
             m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
