@@ -64,8 +64,9 @@ public class AddTextureGUI : MonoBehaviour
 		// The object's local position is treated as an offset from the camera, so the texture
 		// follows the camera.
 		vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);
-		// Pixels are divided back into design units because GUI.matrix scales them again.
-		vector = new Vector2(vector.x / ratio.x, vector.y / ratio.y);
+		// Pixels are divided back into design units because GUI.matrix scales them again, and y
+		// is turned to count from the top, as GUI rects do.
+		vector = new Vector2(vector.x / ratio.x, ((float)Screen.height - vector.y) / ratio.y);
 		switch (horizontalAlign)
 		{
 		case horizontalModes.left:

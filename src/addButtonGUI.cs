@@ -131,7 +131,7 @@ public class addButtonGUI : MonoBehaviour
 		Rect result = new Rect(0f, 0f, 0f, 0f);
 		Vector2 vector = default(Vector2);
 		vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);
-		vector = new Vector2(vector.x / ratio.x, vector.y / ratio.y);
+		vector = new Vector2(vector.x / ratio.x, ((float)Screen.height - vector.y) / ratio.y);
 		switch (horizontalAlign)
 		{
 		case horizontalModes.left:

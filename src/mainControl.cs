@@ -362,6 +362,8 @@ public class mainControl : MonoBehaviour
 
         public virtual void ContinuousGame (){
                 pauseGame = false;
+                // Pausing set the fade target to 0, so it goes back to full volume.
+                targetVolume = 1;
         }
 
         /// <summary>

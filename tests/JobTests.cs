@@ -10,7 +10,7 @@ public class JobTests
     {
         Boot("opener");
         Host.Frame();
-        Host.pointer = new Vector2(872, 60);
+        Host.pointer = new Vector2(872, 540);
         Host.Frame();
         Assert.Equal("preload", Host.sceneName);
         Host.Frame();
@@ -370,8 +370,10 @@ public class JobTests
         Assert.True(player.position.x > x);
         Hold(KeyCode.Escape, 1);
         Assert.True(Control.pauseGame);
+        Host.Frame();
         Control.ContinuousGame();
         Assert.False(Control.pauseGame);
+        Assert.Equal(1, Control.targetVolume);
         Control.PauseGame();
         Assert.True(Control.pauseGame);
         Get<mainFunctions>("mainControl").exitPopup();
@@ -402,7 +404,8 @@ public class JobTests
         Host.Frame();
         Drawn start = Host.drawn.Find(d => d.owner == "StartButton");
         Assert.Equal("(924, 540, 200, 120)", start.rect.ToString());
-        Assert.Equal("(64, 1140, 400, 80)", Host.drawn.Find(d => d.owner == "CoinInfo").rect.ToString());
+        Assert.Equal("(64, 60, 400, 80)", Host.drawn.Find(d => d.owner == "CoinInfo").rect.ToString());
+        Assert.Equal("(564, 900, 200, 120)", Host.drawn.Find(d => d.owner == "ButtonsControl").rect.ToString());
         var button = Get<addButtonGUI>("StartButton");
         button.horizontalAlign = horizontalModes.right;
         button.verticalAlign = verticalModes.down;
@@ -428,7 +431,7 @@ public class JobTests
         Assert.Equal(500, GUI.depth);
 
         Game("startGame");
-        Assert.Equal("(17, 515, 150, 50)", Host.drawn.Find(d => d.owner == "coinBar").rect.ToString());
+        Assert.Equal("(17, 35, 150, 50)", Host.drawn.Find(d => d.owner == "coinBar").rect.ToString());
         Host.Hold(KeyCode.UpArrow);
         Get<gamePlayButtons>("GamePlayButtons").Update();
         Assert.True(Get<addButtonGUI>("JumpBtn").isButtonDown);
