@@ -50,13 +50,17 @@ namespace UnityEngine
         /// <summary>One frame, in the order of shared/standin.md (1).</summary>
         public static void Frame()
         {
+            // The last pass starts nothing, so its list serves Update and OnGUI too: what Update adds
+            // is not started, and what it destroys goes at the end of the frame.
+            List<MonoBehaviour> all = null;
             for (bool again = true; again; )
             {
                 again = false;
-                foreach (MonoBehaviour b in Behaviours())
+                all = Behaviours();
+                foreach (MonoBehaviour b in all)
                     if (!b.started && Live(b)) { b.started = again = true; Call(b, "Start"); }
             }
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in all)
             {
                 if (!Live(b)) continue;
                 if (!b.started) { b.started = true; Call(b, "Start"); }
@@ -72,7 +76,7 @@ namespace UnityEngine
                         else if (c is Rigidbody2D r) r.Advance(dt);
                     }
             drawn.Clear();
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in all)
                 if (b.started && Live(b)) { guiOwner = b.name; Call(b, "OnGUI"); }
             foreach (Object o in pendingDestroy.ToArray()) Remove(o);
             pendingDestroy.Clear();
