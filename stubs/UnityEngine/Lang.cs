@@ -1,4 +1,4 @@
-// A stand-in for UnityScript's and Boo's runtime libraries that Unity ships, not those libraries:
+// A stand-in for UnityScript's runtime library that Unity ships, not that library:
 // only the members that src/ calls.
 using System.Collections.Generic;
 
@@ -10,13 +10,5 @@ namespace UnityScript.Lang
         public Array(IEnumerable<object> items) { this.items = new List<object>(items); }
         public static implicit operator Array(string[] items) { return new Array(items); }
         public object this[int index] { get { return items[index]; } set { items[index] = value; } }
-    }
-}
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
     }
 }
