@@ -31,8 +31,8 @@ public class AddTextureGUI : MonoBehaviour
 	{
 		// A width or height of zero means "use the texture's own size", so a texture must be
 		// assigned before Start runs.
-		transformTexture.width = ((!(transformTexture.width != 0f)) ? ((float)texture.width) : transformTexture.width);
-		transformTexture.height = ((!(transformTexture.height != 0f)) ? ((float)texture.height) : transformTexture.height);
+		transformTexture.width = (transformTexture.width == 0f) ? texture.width : transformTexture.width;
+		transformTexture.height = (transformTexture.height == 0f) ? texture.height : transformTexture.height;
 	}
 
 	public virtual void Update()
@@ -43,7 +43,7 @@ public class AddTextureGUI : MonoBehaviour
 	{
 		GUI.depth = depth;
 		// Scale per axis, e.g. a 2048x1200 screen against 1024x600 gives a ratio of (2, 2).
-		ratio = new Vector2((float)Screen.width / nativeSize.x, (float)Screen.height / nativeSize.y);
+		ratio = new Vector2(Screen.width / nativeSize.x, Screen.height / nativeSize.y);
 		currentSize = new Vector2(transformTexture.width * ratio.x, transformTexture.height * ratio.y);
 		Matrix4x4 identity = Matrix4x4.identity;
 		// getAlignTransform reads ratio, so ratio must be computed before this call.
@@ -66,7 +66,7 @@ public class AddTextureGUI : MonoBehaviour
 		vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);
 		// Pixels are divided back into design units because GUI.matrix scales them again, and y
 		// is turned to count from the top, as GUI rects do.
-		vector = new Vector2(vector.x / ratio.x, ((float)Screen.height - vector.y) / ratio.y);
+		vector = new Vector2(vector.x / ratio.x, (Screen.height - vector.y) / ratio.y);
 		switch (horizontalAlign)
 		{
 		case horizontalModes.left:

@@ -54,8 +54,8 @@ public class addButtonGUI : MonoBehaviour
 		{
 			outTargetPath = (UnityScript.Lang.Array)outTargetFunction.Split("."[0]);
 		}
-		transformTexture.width = ((!(transformTexture.width != 0f)) ? ((float)buttonTexture.width) : transformTexture.width);
-		transformTexture.height = ((!(transformTexture.height != 0f)) ? ((float)buttonTexture.height) : transformTexture.height);
+		transformTexture.width = (transformTexture.width == 0f) ? buttonTexture.width : transformTexture.width;
+		transformTexture.height = (transformTexture.height == 0f) ? buttonTexture.height : transformTexture.height;
 	}
 
 	public virtual void Update()
@@ -102,7 +102,7 @@ public class addButtonGUI : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.depth = depth;
-		ratio = new Vector2((float)Screen.width / nativeSize.x, (float)Screen.height / nativeSize.y);
+		ratio = new Vector2(Screen.width / nativeSize.x, Screen.height / nativeSize.y);
 		currentSize = new Vector2(transformTexture.width * ratio.x, transformTexture.height * ratio.y);
 		Matrix4x4 identity = Matrix4x4.identity;
 		identity.SetTRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(ratio.x, ratio.y, 1f));
@@ -131,7 +131,7 @@ public class addButtonGUI : MonoBehaviour
 		Rect result = new Rect(0f, 0f, 0f, 0f);
 		Vector2 vector = default(Vector2);
 		vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);
-		vector = new Vector2(vector.x / ratio.x, ((float)Screen.height - vector.y) / ratio.y);
+		vector = new Vector2(vector.x / ratio.x, (Screen.height - vector.y) / ratio.y);
 		switch (horizontalAlign)
 		{
 		case horizontalModes.left:

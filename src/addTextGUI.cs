@@ -48,7 +48,7 @@ public class addTextGUI : MonoBehaviour
 	{
 		GUI.depth = depth;
 		// Must be set before getAlignTransform, which divides by ratio.
-		ratio = new Vector2((float)Screen.width / nativeSize.x, (float)Screen.height / nativeSize.y);
+		ratio = new Vector2(Screen.width / nativeSize.x, Screen.height / nativeSize.y);
 		Matrix4x4 identity = Matrix4x4.identity;
 		identity.SetTRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(ratio.x, ratio.y, 1f));
 		GUI.matrix = identity;
@@ -75,7 +75,7 @@ public class addTextGUI : MonoBehaviour
 		Rect result = new Rect(0f, 0f, 0f, 0f);
 		Vector2 vector = default(Vector2);
 		vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);
-		vector = new Vector2(vector.x / ratio.x, ((float)Screen.height - vector.y) / ratio.y);
+		vector = new Vector2(vector.x / ratio.x, (Screen.height - vector.y) / ratio.y);
 		// Unlike the texture version, no alignment offset is applied to the rect; textAlign only
 		// aligns the text inside it.
 		result.x = vector.x + textTransform.x;

@@ -37,7 +37,7 @@ public class camera : MonoBehaviour
 		playerobj = GameObject.Find("Player");
 		if (lockPos == "player")
 		{
-			if ((bool)playerobj)
+			if (playerobj)
 			{
 				// Aims five units ahead of the player so more of the track is visible ahead.
 				float targetX = playerobj.transform.position.x + 5f;
@@ -57,7 +57,7 @@ public class camera : MonoBehaviour
 		float width = bgObject.renderer.bounds.size.x;
 		// Places a copy (nlevel+1) widths to the right, e.g. width 20 and nlevel 2 puts it at
 		// x+60.
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(bgObject, new Vector3(x + width + width * (float)nlevel, y, 1f), Quaternion.identity);
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(bgObject, new Vector3(x + width + width * nlevel, y, 1f), Quaternion.identity);
 		gameObject.name = bgObject.name + nlevel;
 	}
 }

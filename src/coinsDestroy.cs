@@ -13,7 +13,7 @@ public class coinsDestroy : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ((bool)cam)
+		if (cam)
 		{
 			// The two-unit margin lets the coin pass fully off the left edge before removal.
 			float posX = base.transform.position.x + 2f;

@@ -45,7 +45,7 @@ public class enemyCreate : MonoBehaviour
 		{
 			curTime += Time.deltaTime;
 		}
-		if ((bool)cam)
+		if (cam)
 		{
 			float offset = 0f;
 			Vector3 position = base.transform.position;
@@ -61,7 +61,7 @@ public class enemyCreate : MonoBehaviour
 			if (!(curPosX + speedx >= leftEdge))
 			{
 				startCountDown = true;
-				if (!(Mathf.Abs(curTime) <= (float)decayTime))
+				if (!(Mathf.Abs(curTime) <= decayTime))
 				{
 					// While an object named lastVagon exists, no replacement is spawned and the
 					// enemy line ends.

@@ -57,8 +57,8 @@ public class loopObj : MonoBehaviour
                                         newPos,
                                         Quaternion.identity
                                 );
-                                ((newObj.transform as Transform)).parent = transform.parent;
-                                ((Component)newObj).gameObject.layer = 2;
+                                newObj.transform.parent = transform.parent;
+                                newObj.gameObject.layer = 2;
                                 makedCopy = true;
                         }
                 }

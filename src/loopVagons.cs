@@ -30,7 +30,7 @@ public class loopVagons : MonoBehaviour
                 if (cam){
                         // Half the width of the wagon body, used both for the right edge and for
                         // the offset of the next wagon.
-                        float vagonSizeX = ((Component)this.transform.FindChild("train_main_structur")).renderer.bounds.size.x / 2.0f;
+                        float vagonSizeX = this.transform.FindChild("train_main_structur").renderer.bounds.size.x / 2.0f;
                         this.transform.position = new Vector3(this.transform.position.x + this.speedx, this.transform.position.y, this.transform.position.z);
                         curPosX = (this.transform.position.x + vagonSizeX);
 
@@ -62,7 +62,7 @@ public class loopVagons : MonoBehaviour
                                         newPos,
                                         Quaternion.identity
                                 );
-                                ((newObj.transform as Transform)).parent = transform.parent;
+                                newObj.transform.parent = transform.parent;
 
                                 // DIP VAGON LOKOMOTIF OLARAK ADLANDIRILIYOR
                                 if (mControl.currentVagonCount == (mControl.maxVagonCount + 1)){
@@ -91,7 +91,7 @@ public class loopVagons : MonoBehaviour
                         // Once the locomative has moved fully past the left edge of the view, with
                         // one unit of margin, the camera's lockPos is cleared.
                         if (this.name == "locomative" && this.transform.FindChild("Locomative")){
-                                float vagonSizeX2 = ((Component)((Component)this.transform.FindChild("Locomative")).transform.FindChild("locomative_body")).renderer.bounds.size.x / 2.0f;
+                                float vagonSizeX2 = this.transform.FindChild("Locomative").FindChild("locomative_body").renderer.bounds.size.x / 2.0f;
                                 if ((this.transform.position.x + vagonSizeX2 + 1.0f) < camX2){
                                         camera c = (camera)cam.GetComponent("camera");
                                         c.lockPos = "";

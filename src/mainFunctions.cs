@@ -71,7 +71,7 @@ public class mainFunctions : MonoBehaviour
         public virtual void replayGame (){
 
                 mControl.gamePlayUI.SetActive(false);
-                ((Component)((Component)mControl.gamePlayUI.transform.FindChild("exitBtn"))).gameObject.SetActive(false);
+                mControl.gamePlayUI.transform.FindChild("exitBtn").gameObject.SetActive(false);
 
                 mControl.loadingScreen.SetActive(true);
 
@@ -85,7 +85,7 @@ public class mainFunctions : MonoBehaviour
         public virtual void nextLevel (){
 
                 mControl.gamePlayUI.SetActive(false);
-                ((Component)((Component)mControl.gamePlayUI.transform.FindChild("exitBtn"))).gameObject.SetActive(false);
+                mControl.gamePlayUI.transform.FindChild("exitBtn").gameObject.SetActive(false);
 
                 mControl.loadingScreen.SetActive(true);
 

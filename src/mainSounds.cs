@@ -29,14 +29,14 @@ public class mainSounds : MonoBehaviour
         public virtual void Start (){
                 mControl = ((mainControl)GameObject.Find("mainControl").GetComponent("mainControl"));
                 // Three AudioSources on this object, with clips loaded from Resources/Sounds.
-                this.trainPassObj = (AudioSource)((Component)this).gameObject.AddComponent(typeof(AudioSource));
+                this.trainPassObj = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));
                 AudioSource TrainsPassObj = trainPassObj;
                 TrainsPassObj.clip = (AudioClip)Resources.Load("Sounds/chugchug1");
-                this.trainHornObj = (AudioSource)((Component)this).gameObject.AddComponent(typeof(AudioSource));
+                this.trainHornObj = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));
                 AudioSource TrainHornObj = trainHornObj;
                 TrainHornObj.clip = (AudioClip)Resources.Load("Sounds/sound 54");
 
-                this.trainStop = (AudioSource)((Component)this).gameObject.AddComponent(typeof(AudioSource));
+                this.trainStop = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));
                 AudioSource TrainStop = trainStop;
                 TrainStop.clip = (AudioClip)Resources.Load("Sounds/trainstop");
         }

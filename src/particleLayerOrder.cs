@@ -12,7 +12,7 @@ public class particleLayerOrder : MonoBehaviour
         }
 
         public virtual void Start (){
-                ((Component)((Component)this).particleSystem).renderer.sortingOrder = 3;
+                particleSystem.renderer.sortingOrder = 3;
         }
 
         public virtual void Update (){
