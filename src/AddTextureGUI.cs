@@ -60,10 +60,9 @@ public class AddTextureGUI : MonoBehaviour
 	public virtual Rect getAlignTransform()
 	{
 		Rect result = new Rect(0f, 0f, 0f, 0f);
-		Vector2 vector = default(Vector2);
 		// The object's local position is treated as an offset from the camera, so the texture
 		// follows the camera.
-		vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);
+		Vector2 vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);
 		// Pixels are divided back into design units because GUI.matrix scales them again, and y
 		// is turned to count from the top, as GUI rects do.
 		vector = new Vector2(vector.x / ratio.x, (Screen.height - vector.y) / ratio.y);

@@ -86,7 +86,7 @@ public class addButtonGUI : MonoBehaviour
 				Debug.Log("Error!! This Game Object not found!");
 				return;
 			}
-			Component component = gameObject.GetComponent(string.Empty + path[1] + string.Empty);
+			Component component = gameObject.GetComponent((string)path[1]);
 			if (!component)
 			{
 				Debug.Log("Error!! This Companent not found on the Game Object!");
@@ -129,8 +129,7 @@ public class addButtonGUI : MonoBehaviour
 	public new virtual Rect getAlignTransform()
 	{
 		Rect result = new Rect(0f, 0f, 0f, 0f);
-		Vector2 vector = default(Vector2);
-		vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);
+		Vector2 vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);
 		vector = new Vector2(vector.x / ratio.x, (Screen.height - vector.y) / ratio.y);
 		switch (horizontalAlign)
 		{

@@ -73,8 +73,7 @@ public class addTextGUI : MonoBehaviour
 	public new virtual Rect getAlignTransform()
 	{
 		Rect result = new Rect(0f, 0f, 0f, 0f);
-		Vector2 vector = default(Vector2);
-		vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);
+		Vector2 vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);
 		vector = new Vector2(vector.x / ratio.x, (Screen.height - vector.y) / ratio.y);
 		// Unlike the texture version, no alignment offset is applied to the rect; textAlign only
 		// aligns the text inside it.

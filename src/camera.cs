@@ -42,9 +42,8 @@ public class camera : MonoBehaviour
 				// Aims five units ahead of the player so more of the track is visible ahead.
 				float targetX = playerobj.transform.position.x + 5f;
 				// Closes a fifth of the gap each frame, giving an eased follow.
-				float x = base.transform.position.x + (targetX - base.transform.position.x) / 5f;
 				Vector3 position = base.transform.position;
-				position.x = x;
+				position.x += (targetX - position.x) / 5f;
 				base.transform.position = position;
 			}
 		}

@@ -26,9 +26,8 @@ public class enemyCreate : MonoBehaviour
 		mControl = (mainControl)GameObject.Find("mainControl").GetComponent("mainControl");
 		cam = GameObject.Find("Camera");
 		// Pins enemies to a fixed ground height.
-		float y = -1.305777f;
 		Vector3 position = base.transform.position;
-		position.y = y;
+		position.y = -1.305777f;
 		base.transform.position = position;
 		decayTime = (int)mControl.enemyDecayTime;
 		Debug.Log(decayTime);
@@ -36,8 +35,7 @@ public class enemyCreate : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool pauseGame = mControl.pauseGame;
-		if (pauseGame)
+		if (mControl.pauseGame)
 		{
 			return;
 		}

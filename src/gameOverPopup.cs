@@ -17,6 +17,6 @@ public class gameOverPopup : MonoBehaviour
 	public virtual void Update()
 	{
 		// Refreshed every frame so the total shows changes without any event.
-		coinText.text = string.Empty + mControl.totalCoin + string.Empty;
+		coinText.text = mControl.totalCoin.ToString();
 	}
 }

@@ -17,6 +17,6 @@ public class gamePlayUI : MonoBehaviour
 	public virtual void Update()
 	{
 		// Padded to three digits, e.g. 7 shows as 007; larger counts are not cut.
-		coinText.text = string.Empty + mControl.gameplayCoin.ToString("000") + string.Empty;
+		coinText.text = mControl.gameplayCoin.ToString("000");
 	}
 }

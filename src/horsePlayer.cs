@@ -26,17 +26,15 @@ public class horsePlayer : MonoBehaviour
 		sound = (AudioSource)base.gameObject.AddComponent("AudioSource");
 		sound.clip = (AudioClip)Resources.Load("Sounds/horseSound");
 		anim = (Animator)base.gameObject.GetComponent("Animator");
-		float y = -3.285534f;
 		Vector3 position = base.transform.position;
-		position.y = y;
+		position.y = -3.285534f;
 		base.transform.position = position;
 	}
 
 	public virtual void Update()
 	{
-		bool pauseGame = mControl.pauseGame;
 		targetVolume = mControl.targetVolume;
-		if (pauseGame)
+		if (mControl.pauseGame)
 		{
 			return;
 		}
@@ -63,8 +61,7 @@ public class horsePlayer : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool pauseGame = mControl.pauseGame;
-		if (pauseGame)
+		if (mControl.pauseGame)
 		{
 			sound.volume = 0f;
 		}
@@ -81,9 +78,8 @@ public class horsePlayer : MonoBehaviour
 	{
 		float baseX = -6f;
 		// Sways between -6.8 and -5.2 around baseX while idle.
-		float x = baseX + Mathf.Cos(angle) * 0.8f;
 		Vector3 position = base.transform.position;
-		position.x = x;
+		position.x = baseX + Mathf.Cos(angle) * 0.8f;
 		base.transform.position = position;
 		angle += 0.02f;
 	}
@@ -91,9 +87,8 @@ public class horsePlayer : MonoBehaviour
 	public virtual void startGame()
 	{
 		float jumpX = -2.97313f;
-		float x = base.transform.position.x + 0.03f;
 		Vector3 position = base.transform.position;
-		position.x = x;
+		position.x += 0.03f;
 		base.transform.position = position;
 		// The jump is triggered within 0.1 units of jumpX, and it stays set on later frames.
 		if (!(Mathf.Abs(base.transform.position.x - jumpX) >= 0.1f))
@@ -111,9 +106,8 @@ public class horsePlayer : MonoBehaviour
 
 	public virtual void outHorseInGame()
 	{
-		float x = base.transform.position.x - 0.02f;
 		Vector3 position = base.transform.position;
-		position.x = x;
+		position.x -= 0.02f;
 		base.transform.position = position;
 		float leftEdge = Camera.main.ScreenPointToRay(new Vector2(0f, 0f)).origin.x;
 		// Destroyed only when 30 units past the left edge.

@@ -63,7 +63,6 @@ public class loopObj : MonoBehaviour
                         }
                 }
 
-                mainControl target = ((mainControl)GameObject.Find("mainControl").GetComponent("mainControl"));
                 if (mainControl.selectMode == "levelComplete"){
                         // Speed loses 1/50 of itself every frame during level complete, e.g. 1.0
                         // becomes 0.98 and then about 0.9604, easing towards zero without reaching

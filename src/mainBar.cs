@@ -23,8 +23,8 @@ public class mainBar : MonoBehaviour
 	public virtual void Update()
 	{
 		// Padded to eleven digits so the bar width stays fixed.
-		coinText.text = string.Empty + mControl.totalCoin.ToString("00000000000") + string.Empty;
-		levelText.text = "CURRENT LEVEL: " + mControl.level + string.Empty;
-		vagonText.text = "Total Vagon: " + mControl.maxVagonCount + string.Empty;
+		coinText.text = mControl.totalCoin.ToString("00000000000");
+		levelText.text = "CURRENT LEVEL: " + mControl.level;
+		vagonText.text = "Total Vagon: " + mControl.maxVagonCount;
 	}
 }

@@ -72,10 +72,7 @@ public class mainControl : MonoBehaviour
 
         public virtual void Start (){
 
-                bool 
-                        cond = true;
-
-                if (newLevel == cond){
+                if (newLevel){
                         newLevel = false;
                 }
 
@@ -116,10 +113,7 @@ public class mainControl : MonoBehaviour
 
         public virtual void Update (){
 
-                bool 
-                        cond = true;
-
-                if(pauseGame == cond) {
+                if(pauseGame) {
                         // A timeScale of 0 stops Time.deltaTime, so countDown and the horn timer
                         // also stop while paused.
                         Time.timeScale = 0.0f;
@@ -130,9 +124,7 @@ public class mainControl : MonoBehaviour
                 }
 
 
-                float camX2 = 0;
                 float camX = Camera.main.ScreenPointToRay(new Vector2(Camera.main.pixelWidth, 0.0f)).origin.x;
-                camX2 = Camera.main.ScreenPointToRay(new Vector2(0.0f, 0.0f)).origin.x;
                 GameObject menuBg = GameObject.Find("MainMenu");
 
 
@@ -262,12 +254,9 @@ public class mainControl : MonoBehaviour
 
         public virtual void gameOver (){
 
-                bool 
-                        cond = true;
-
                 // SAVE COINT
                 countDown += Time.deltaTime;
-                if(controllerButons.activeInHierarchy == cond){
+                if(controllerButons.activeInHierarchy){
                         controllerButons.SetActive(false);
                 }
 
@@ -294,13 +283,10 @@ public class mainControl : MonoBehaviour
 
         public virtual void levelComplete (){
 
-                bool 
-                        cond = true;
-
 
                 // SAVE COINT
                 countDown += Time.deltaTime;
-                if (controllerButons.activeInHierarchy == cond) {
+                if (controllerButons.activeInHierarchy) {
                         controllerButons.SetActive(false);
                 }
 
@@ -345,8 +331,7 @@ public class mainControl : MonoBehaviour
 
                 // The stopping sound plays only once per level complete.
                 if (trainStopSoundPlay == false){
-                        AudioSource trainStop = mainSounds.trainStop;
-                        trainStop.Play();
+                        mainSounds.trainStop.Play();
                         trainStopSoundPlay = true;
                 }
 

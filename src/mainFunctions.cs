@@ -34,16 +34,13 @@ public class mainFunctions : MonoBehaviour
 
         public virtual void exitPopup (){
 
-                bool
-                        cond = true;
-
                 // The exit popup is blocked once a round has ended, since the end popups take
                 // over.
                 if (mainControl.selectMode == "gameOver" || mainControl.selectMode == "levelComplete"){
                         return;
                 }
 
-                if(mControl.controllerButons.activeInHierarchy == cond){
+                if(mControl.controllerButons.activeInHierarchy){
                         mControl.controllerButons.SetActive(false);
                 }
 

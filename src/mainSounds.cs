@@ -30,24 +30,18 @@ public class mainSounds : MonoBehaviour
                 mControl = ((mainControl)GameObject.Find("mainControl").GetComponent("mainControl"));
                 // Three AudioSources on this object, with clips loaded from Resources/Sounds.
                 this.trainPassObj = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));
-                AudioSource TrainsPassObj = trainPassObj;
-                TrainsPassObj.clip = (AudioClip)Resources.Load("Sounds/chugchug1");
+                trainPassObj.clip = (AudioClip)Resources.Load("Sounds/chugchug1");
                 this.trainHornObj = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));
-                AudioSource TrainHornObj = trainHornObj;
-                TrainHornObj.clip = (AudioClip)Resources.Load("Sounds/sound 54");
+                trainHornObj.clip = (AudioClip)Resources.Load("Sounds/sound 54");
 
                 this.trainStop = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));
-                AudioSource TrainStop = trainStop;
-                TrainStop.clip = (AudioClip)Resources.Load("Sounds/trainstop");
+                trainStop.clip = (AudioClip)Resources.Load("Sounds/trainstop");
         }
 
         public virtual void OnGUI (){
 
-                bool 
-                        cond = true;
-
                 // Mutes at once while paused; Update reapplies the faded volume each frame.
-                if (mControl.pauseGame == cond){
+                if (mControl.pauseGame){
                         trainPassObj.volume = 0.0f;
                         trainHornObj.volume = 0.0f;
                 }
@@ -55,18 +49,14 @@ public class mainSounds : MonoBehaviour
                         // The looping train sound starts once, the first time the game is not in
                         // the intro and not paused.
                         if (trainSoundPlaying == false && mainControl.selectMode != "introGame"){
-                                AudioSource TrainsPassObj = trainPassObj;
-                                TrainsPassObj.loop = true;
-                                TrainsPassObj.Play();
+                                trainPassObj.loop = true;
+                                trainPassObj.Play();
                                 trainSoundPlaying = true;
                         }
                 }
         }
 
         public virtual void Update (){
-
-                bool 
-                        cond = true;
 
                 targetVolume = mControl.targetVolume;
                 // Moves 1/20 of the remaining gap each frame, e.g. from 0 towards 1: 0.05, then
@@ -76,7 +66,7 @@ public class mainSounds : MonoBehaviour
                 trainPassObj.volume = currentVolume;
                 trainHornObj.volume = currentVolume;
 
-                if(mControl.pauseGame == cond){
+                if(mControl.pauseGame){
                         trainHornObj.Stop();
                         return;
                 }
@@ -88,7 +78,6 @@ public class mainSounds : MonoBehaviour
                 // Follows the camera.
                 this.transform.position = GameObject.Find("Camera").transform.position;
                 rndm = UnityEngine.Random.Range(0, 2);
-                mainControl target = ((mainControl)GameObject.Find("mainControl").GetComponent("mainControl"));
                 // Every 3 s of horn silence there are even odds of a horn blast; the timer resets
                 // either way.
                 if (timeCount > 3 && mainControl.selectMode != "levelComplete") {
