@@ -45,12 +45,12 @@ public class AddTextureGUI : MonoBehaviour
 		// Scale per axis, e.g. a 2048x1200 screen against 1024x600 gives a ratio of (2, 2).
 		ratio = new Vector2(Screen.width / nativeSize.x, Screen.height / nativeSize.y);
 		currentSize = new Vector2(transformTexture.width * ratio.x, transformTexture.height * ratio.y);
-		Matrix4x4 identity = Matrix4x4.identity;
+		Matrix4x4 matrix = Matrix4x4.identity;
 		// getAlignTransform reads ratio, so ratio must be computed before this call.
 		Rect alignTransform = getAlignTransform();
 		// Rects are given in design units and this matrix scales them to real pixels.
-		identity.SetTRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(ratio.x, ratio.y, 1f));
-		GUI.matrix = identity;
+		matrix.SetTRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(ratio.x, ratio.y, 1f));
+		GUI.matrix = matrix;
 		Color color = GUI.color;
 		color.a = alpha;
 		GUI.color = color;

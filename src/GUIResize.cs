@@ -19,9 +19,9 @@ public class GUIResize : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		Vector2 vector = new Vector2(Screen.width / originalWidth, Screen.height / originalHeight);
-		Matrix4x4 identity = Matrix4x4.identity;
+		Matrix4x4 matrix = Matrix4x4.identity;
 		// The translation of one unit shifts every later GUI call in this pass by one scaled unit.
-		identity.SetTRS(new Vector3(1f, 1f, 1f), Quaternion.identity, new Vector3(vector.x, vector.y, 1f));
-		GUI.matrix = identity;
+		matrix.SetTRS(new Vector3(1f, 1f, 1f), Quaternion.identity, new Vector3(vector.x, vector.y, 1f));
+		GUI.matrix = matrix;
 	}
 }

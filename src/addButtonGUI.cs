@@ -80,13 +80,13 @@ public class addButtonGUI : MonoBehaviour
 		if (path != null)
 		{
 			// Indexes 0 to 2 are assumed, so a path with fewer than three parts fails here.
-			GameObject gameObject = GameObject.Find((string)path[0]);
-			if (!gameObject)
+			GameObject target = GameObject.Find((string)path[0]);
+			if (!target)
 			{
 				Debug.Log("Error!! This Game Object not found!");
 				return;
 			}
-			Component component = gameObject.GetComponent((string)path[1]);
+			Component component = target.GetComponent((string)path[1]);
 			if (!component)
 			{
 				Debug.Log("Error!! This Companent not found on the Game Object!");
@@ -104,9 +104,9 @@ public class addButtonGUI : MonoBehaviour
 		GUI.depth = depth;
 		ratio = new Vector2(Screen.width / nativeSize.x, Screen.height / nativeSize.y);
 		currentSize = new Vector2(transformTexture.width * ratio.x, transformTexture.height * ratio.y);
-		Matrix4x4 identity = Matrix4x4.identity;
-		identity.SetTRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(ratio.x, ratio.y, 1f));
-		GUI.matrix = identity;
+		Matrix4x4 matrix = Matrix4x4.identity;
+		matrix.SetTRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(ratio.x, ratio.y, 1f));
+		GUI.matrix = matrix;
 		Rect alignTransform = getAlignTransform();
 		GUIStyle style = new GUIStyle();
 		Color color = GUI.color;

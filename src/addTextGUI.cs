@@ -49,9 +49,9 @@ public class addTextGUI : MonoBehaviour
 		GUI.depth = depth;
 		// Must be set before getAlignTransform, which divides by ratio.
 		ratio = new Vector2(Screen.width / nativeSize.x, Screen.height / nativeSize.y);
-		Matrix4x4 identity = Matrix4x4.identity;
-		identity.SetTRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(ratio.x, ratio.y, 1f));
-		GUI.matrix = identity;
+		Matrix4x4 matrix = Matrix4x4.identity;
+		matrix.SetTRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(ratio.x, ratio.y, 1f));
+		GUI.matrix = matrix;
 		// A new style each frame means no skin background, so only the text is drawn.
 		GUIStyle style = new GUIStyle();
 		Color guiColor = GUI.color;

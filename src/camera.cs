@@ -56,7 +56,7 @@ public class camera : MonoBehaviour
 		float width = bgObject.renderer.bounds.size.x;
 		// Places a copy (nlevel+1) widths to the right, e.g. width 20 and nlevel 2 puts it at
 		// x+60.
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(bgObject, new Vector3(x + width + width * nlevel, y, 1f), Quaternion.identity);
-		gameObject.name = bgObject.name + nlevel;
+		GameObject copy = (GameObject)UnityEngine.Object.Instantiate(bgObject, new Vector3(x + width + width * nlevel, y, 1f), Quaternion.identity);
+		copy.name = bgObject.name + nlevel;
 	}
 }

@@ -4,14 +4,14 @@ using UnityEngine;
 [Serializable]
 public class gamePlayButtons : MonoBehaviour
 {
-	private addButtonGUI button1;
+	private addButtonGUI crouchButton;
 
-	private addButtonGUI button2;
+	private addButtonGUI jumpButton;
 
 	public virtual void Start()
 	{
-		button1 = (addButtonGUI)GameObject.Find("CrouchBtn").transform.GetComponent("addButtonGUI");
-		button2 = (addButtonGUI)GameObject.Find("JumpBtn").transform.GetComponent("addButtonGUI");
+		crouchButton = (addButtonGUI)GameObject.Find("CrouchBtn").transform.GetComponent("addButtonGUI");
+		jumpButton = (addButtonGUI)GameObject.Find("JumpBtn").transform.GetComponent("addButtonGUI");
 	}
 
 	public virtual void Update()
@@ -20,19 +20,19 @@ public class gamePlayButtons : MonoBehaviour
 		// held.
 		if (Input.GetKey(KeyCode.UpArrow))
 		{
-			button2.isButtonDown = true;
+			jumpButton.isButtonDown = true;
 		}
 		else
 		{
-			button2.isButtonDown = false;
+			jumpButton.isButtonDown = false;
 		}
 		if (Input.GetKey(KeyCode.DownArrow))
 		{
-			button1.isButtonDown = true;
+			crouchButton.isButtonDown = true;
 		}
 		else
 		{
-			button1.isButtonDown = false;
+			crouchButton.isButtonDown = false;
 		}
 	}
 }

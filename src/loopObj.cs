@@ -38,14 +38,14 @@ public class loopObj : MonoBehaviour
                         curPosX = (this.transform.position.x + (this.renderer.bounds.size.x / 2f));
                         // World x of the right and left screen edges, taken from rays through the
                         // bottom corners of the main camera.
-                        float camX = Camera.main.ScreenPointToRay(new Vector2(Camera.main.pixelWidth, 0.0f)).origin.x;
-                        float camX2 = Camera.main.ScreenPointToRay(new Vector2(0.0f, 0.0f)).origin.x;
-                        if ((curPosX + this.speedx) < camX2) {
+                        float rightEdge = Camera.main.ScreenPointToRay(new Vector2(Camera.main.pixelWidth, 0.0f)).origin.x;
+                        float leftEdge = Camera.main.ScreenPointToRay(new Vector2(0.0f, 0.0f)).origin.x;
+                        if ((curPosX + this.speedx) < leftEdge) {
                                 UnityEngine.Object.Destroy(this.gameObject);
                         }
                         // makedCopy keeps each piece to a single copy, so the chain grows one
                         // piece at a time instead of every frame.
-                        if (curPosX + this.speedx < camX && !makedCopy){
+                        if (curPosX + this.speedx < rightEdge && !makedCopy){
                                 // Placed half a width beyond the right edge, so the copy's centre
                                 // lines up with the seam.
                                 Vector3 newPos = new Vector2(

@@ -34,22 +34,22 @@ public class loopVagons : MonoBehaviour
                         this.transform.position = new Vector3(this.transform.position.x + this.speedx, this.transform.position.y, this.transform.position.z);
                         curPosX = (this.transform.position.x + vagonSizeX);
 
-                        float camX = Camera.main.ScreenPointToRay(new Vector2(Camera.main.pixelWidth, 0.0f)).origin.x;
-                        float camX2 = Camera.main.ScreenPointToRay(new Vector2(0.0f, 0.0f)).origin.x;
+                        float rightEdge = Camera.main.ScreenPointToRay(new Vector2(Camera.main.pixelWidth, 0.0f)).origin.x;
+                        float leftEdge = Camera.main.ScreenPointToRay(new Vector2(0.0f, 0.0f)).origin.x;
 
                         // CAMERA RIGHT EDGE
-                        Debug.DrawRay (new Vector3 (camX, 0, 0), new Vector3 (0, -3, 0), Color.yellow);
+                        Debug.DrawRay (new Vector3 (rightEdge, 0, 0), new Vector3 (0, -3, 0), Color.yellow);
 
                         // VAGON POINT
                         Debug.DrawRay (new Vector3 (curPosX, 0, 0), new Vector3 (0, -3, 0), Color.red);
 
-                        if ((curPosX + this.speedx) < camX2) {
+                        if ((curPosX + this.speedx) < leftEdge) {
                                 UnityEngine.Object.Destroy(this.gameObject);
                         }
 
                         // Copies stop once currentVagonCount reaches maxVagonCount + 1; with
                         // maxVagonCount 10, copies are made while the count runs from 1 up to 11.
-                        if (mControl.currentVagonCount < mControl.maxVagonCount + 1 && (curPosX + this.speedx) < camX && !makedCopy){
+                        if (mControl.currentVagonCount < mControl.maxVagonCount + 1 && (curPosX + this.speedx) < rightEdge && !makedCopy){
                                 // The count is raised before the name checks below, so those
                                 // checks see the number of the wagon being created.
                                 mControl.currentVagonCount += 1;
@@ -92,7 +92,7 @@ public class loopVagons : MonoBehaviour
                         // one unit of margin, the camera's lockPos is cleared.
                         if (this.name == "locomative" && this.transform.FindChild("Locomative")){
                                 float vagonSizeX2 = this.transform.FindChild("Locomative").FindChild("locomative_body").renderer.bounds.size.x / 2.0f;
-                                if ((this.transform.position.x + vagonSizeX2 + 1.0f) < camX2){
+                                if ((this.transform.position.x + vagonSizeX2 + 1.0f) < leftEdge){
                                         camera c = (camera)cam.GetComponent("camera");
                                         c.lockPos = "";
                                 }

@@ -124,7 +124,7 @@ public class mainControl : MonoBehaviour
                 }
 
 
-                float camX = Camera.main.ScreenPointToRay(new Vector2(Camera.main.pixelWidth, 0.0f)).origin.x;
+                float rightEdge = Camera.main.ScreenPointToRay(new Vector2(Camera.main.pixelWidth, 0.0f)).origin.x;
                 GameObject menuBg = GameObject.Find("MainMenu");
 
 
@@ -205,7 +205,7 @@ public class mainControl : MonoBehaviour
                                 // The enemy appears 80 units past the right edge of the view.
                                 GameObject enemy = (GameObject)Instantiate(
                                         Resources.Load("Enemy"),
-                                        new Vector2(camX + 80, -1.305777f),
+                                        new Vector2(rightEdge + 80, -1.305777f),
                                         Quaternion.identity
                                 );
 
