@@ -51,8 +51,8 @@ public class horsePlayer : MonoBehaviour
 		}
 		else if (mode == "outGame")
 		{
-			// Fades out by a sixtieth... by an eightieth of the current volume each frame, so it
-			// nears but never reaches zero.
+			// Fades out by an eightieth of the current volume each frame, so it nears but never
+			// reaches zero.
 			currentVolume -= currentVolume / 80f;
 			outHorseInGame();
 		}

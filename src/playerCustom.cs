@@ -70,7 +70,7 @@ public class playerCustom : MonoBehaviour
 
         anim = GameObject.Find("player_animations").GetComponent("Animator") as Animator;
 
-        // Stored but not used again in the code shown.
+        // Stored but not used again.
         xScale = gameObject.transform.localScale.x;                     
 
         // Gravity accumulates each frame and is only reset to 0 on landing, so it acts as the
@@ -433,8 +433,7 @@ public class playerCustom : MonoBehaviour
         {
             if (extraControl == true)
             {
-                // Probes downward, not upward, when extraControl is set; every call shown passes
-                // false.
+                // Probes downward, not upward, when extraControl is set; every call passes false.
                 rayHit = Physics2D.Raycast(raycastStartPos, -baseVec, 0.4f);
                 if (rayHit && rayHit.collider.gameObject.name != "Player")
                     return true;
