@@ -48,11 +48,11 @@ public class addButtonGUI : MonoBehaviour
 		currentTexture = buttonTexture;
 		isButtonDown = false;
 		// Splits on '.', so object, component and method names must not contain dots.
-		targetPath = (UnityScript.Lang.Array)targetFunction.Split("."[0]);
+		targetPath = (UnityScript.Lang.Array)targetFunction.Split('.');
 		// Left as the placeholder or empty, outTargetPath stays null and release does nothing.
 		if (outTargetFunction != "GameObject.Component.Function" && outTargetFunction != string.Empty)
 		{
-			outTargetPath = (UnityScript.Lang.Array)outTargetFunction.Split("."[0]);
+			outTargetPath = (UnityScript.Lang.Array)outTargetFunction.Split('.');
 		}
 		transformTexture.width = (transformTexture.width == 0f) ? buttonTexture.width : transformTexture.width;
 		transformTexture.height = (transformTexture.height == 0f) ? buttonTexture.height : transformTexture.height;
@@ -75,7 +75,7 @@ public class addButtonGUI : MonoBehaviour
 		}
 	}
 
-	public new virtual void executeTargetFunction(UnityScript.Lang.Array path)
+	public virtual void executeTargetFunction(UnityScript.Lang.Array path)
 	{
 		if (path != null)
 		{
@@ -126,7 +126,7 @@ public class addButtonGUI : MonoBehaviour
 		}
 	}
 
-	public new virtual Rect getAlignTransform()
+	public virtual Rect getAlignTransform()
 	{
 		Rect result = new Rect(0f, 0f, 0f, 0f);
 		Vector2 vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);

@@ -64,13 +64,13 @@ public class addTextGUI : MonoBehaviour
 		GUI.Label(getAlignTransform(), text, style);
 	}
 
-	public new virtual TextAnchor getAlignment()
+	public virtual TextAnchor getAlignment()
 	{
 		// Any value other than left, center or right falls back to MiddleLeft.
-		return (textAlign == horizontalModes.left) ? TextAnchor.MiddleLeft : ((textAlign != horizontalModes.center) ? ((textAlign != horizontalModes.right) ? TextAnchor.MiddleLeft : TextAnchor.MiddleRight) : TextAnchor.MiddleCenter);
+		return (textAlign == horizontalModes.center) ? TextAnchor.MiddleCenter : ((textAlign == horizontalModes.right) ? TextAnchor.MiddleRight : TextAnchor.MiddleLeft);
 	}
 
-	public new virtual Rect getAlignTransform()
+	public virtual Rect getAlignTransform()
 	{
 		Rect result = new Rect(0f, 0f, 0f, 0f);
 		Vector2 vector = Camera.main.WorldToScreenPoint(Camera.main.transform.position + base.transform.localPosition);

@@ -14,7 +14,7 @@ public class coinParticle : MonoBehaviour
 	{
 		countdown -= Time.deltaTime;
 		// Removed once under 0.1 is left, so the particle lives about 0.9 seconds.
-		if (!(countdown >= 0.1f))
+		if (countdown < 0.1f)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}

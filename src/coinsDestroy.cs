@@ -22,7 +22,7 @@ public class coinsDestroy : MonoBehaviour
 			float leftEdge = Camera.main.ScreenPointToRay(new Vector2(0f, 0f)).origin.x;
 			Debug.DrawRay(new Vector3(rightEdge, 0f, 0f), new Vector3(0f, -3f, 0f), Color.yellow);
 			Debug.DrawRay(new Vector3(posX, 0f, 0f), new Vector3(0f, -3f, 0f), Color.red);
-			if (!(posX >= leftEdge))
+			if (posX < leftEdge)
 			{
 				UnityEngine.Object.Destroy(base.gameObject);
 			}

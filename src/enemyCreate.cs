@@ -56,10 +56,10 @@ public class enemyCreate : MonoBehaviour
 			Debug.DrawRay(new Vector3(curPosX, 0f, 0f), new Vector3(0f, -3f, 0f), Color.red);
 			// Once past the left edge the decay timer starts, and the enemy is only replaced after
 			// decayTime seconds.
-			if (!(curPosX + speedx >= leftEdge))
+			if (curPosX + speedx < leftEdge)
 			{
 				startCountDown = true;
-				if (!(Mathf.Abs(curTime) <= decayTime))
+				if (Mathf.Abs(curTime) > decayTime)
 				{
 					// While an object named lastVagon exists, no replacement is spawned and the
 					// enemy line ends.

@@ -65,7 +65,7 @@ public class horsePlayer : MonoBehaviour
 		{
 			sound.volume = 0f;
 		}
-		else if (!startSound && !(mode != "start"))
+		else if (!startSound && mode == "start")
 		{
 			sound.loop = true;
 			sound.minDistance = 8f;
@@ -91,7 +91,7 @@ public class horsePlayer : MonoBehaviour
 		position.x += 0.03f;
 		base.transform.position = position;
 		// The jump is triggered within 0.1 units of jumpX, and it stays set on later frames.
-		if (!(Mathf.Abs(base.transform.position.x - jumpX) >= 0.1f))
+		if (Mathf.Abs(base.transform.position.x - jumpX) < 0.1f)
 		{
 			anim.SetBool("jumpPlayer", true);
 		}
@@ -111,7 +111,7 @@ public class horsePlayer : MonoBehaviour
 		base.transform.position = position;
 		float leftEdge = Camera.main.ScreenPointToRay(new Vector2(0f, 0f)).origin.x;
 		// Destroyed only when 30 units past the left edge.
-		if (!(base.transform.position.x + 30f >= leftEdge))
+		if (base.transform.position.x + 30f < leftEdge)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}

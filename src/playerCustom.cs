@@ -363,7 +363,7 @@ public class playerCustom : MonoBehaviour
             gravity = 0;
             // Landings in the first 0.5 s after the last reset leave jumped set, so the take-off
             // frame cannot re-arm the jump at once.
-            if (!(maxJumpTime < 0.5f))
+            if (maxJumpTime >= 0.5f)
             {
                 anim.SetBool("jump", false);        
                 jumped = false;        
