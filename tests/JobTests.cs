@@ -1,4 +1,4 @@
-// One short test for each job in shared/jobs.md, run through the game's scripts as the scene joins them.
+// One short test for each of the game's jobs, run through the game's scripts as the scene joins them.
 using UnityEngine;
 using Xunit;
 using static Play;

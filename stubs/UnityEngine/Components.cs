@@ -1,5 +1,5 @@
 // A stand-in for the Unity engine, not the engine: no renderer, physics solver or audio output.
-// The components that src/ calls, with the behaviour of shared/standin.md (7 to 12).
+// The components that src/ calls, behaving as the engine's do where the game relies on it.
 using System;
 using System.Collections.Generic;
 
@@ -91,7 +91,8 @@ namespace UnityEngine
 
     /// <summary>
     /// Keeps bool parameters and a speed. Clips are art that isn't here: the scene gives the animator its
-    /// events as (bool parameter, seconds, message), sent as shared/standin.md (11) says.
+    /// events as (bool parameter, seconds, message), sent once the parameter has been true that long, or, for a
+    /// null parameter, every that long while no parameter is true.
     /// </summary>
     public class Animator : Behaviour
     {

@@ -47,7 +47,7 @@ namespace UnityEngine
 
         public static void Frames(int count) { for (int i = 0; i < count && !quit; i++) Frame(); }
 
-        /// <summary>One frame, in the order of shared/standin.md (1).</summary>
+        /// <summary>One frame: Start, Update, animators, sounds and bodies, OnGUI, then the destroys and a scene load.</summary>
         public static void Frame()
         {
             // The last pass starts nothing, so its list serves Update and OnGUI too: what Update adds

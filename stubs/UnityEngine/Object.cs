@@ -22,7 +22,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { if (obj) Host.pendingDestroy.Add(obj); }
 
-        /// <summary>Clones the original's whole hierarchy, as described in shared/standin.md (4).</summary>
+        /// <summary>Clones the original's whole hierarchy.</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
