@@ -7,9 +7,6 @@ public class mainFunctions : MonoBehaviour
         mainControl mControl;        
         soundLibrary soundLibrary;
 
-        public mainFunctions (){
-        }
-
         public virtual void Start (){
                 mControl = ((mainControl)GameObject.Find("mainControl").GetComponent("mainControl"));
                 soundLibrary = ((soundLibrary)GameObject.Find("soundLibrary").transform.GetComponent("soundLibrary"));

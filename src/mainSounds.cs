@@ -23,9 +23,6 @@ public class mainSounds : MonoBehaviour
         float targetVolume;
         float currentVolume;
 
-        public mainSounds (){
-        }
-
         public virtual void Start (){
                 mControl = ((mainControl)GameObject.Find("mainControl").GetComponent("mainControl"));
                 // Three AudioSources on this object, with clips loaded from Resources/Sounds.

@@ -8,9 +8,6 @@ using UnityEngine;
 [Serializable]
 public class particleLayerOrder : MonoBehaviour
 {
-        public particleLayerOrder (){
-        }
-
         public virtual void Start (){
                 particleSystem.renderer.sortingOrder = 3;
         }

@@ -69,8 +69,4 @@ public class vagon_random : MonoBehaviour
     public virtual void Main()
     {
     }
-
-    public vagon_random()
-    {
-    }
 }
