@@ -40,9 +40,8 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        internal static List<int[]> ignoredLayers = new List<int[]>();
-
-        public static void IgnoreLayerCollision(int layer1, int layer2) { ignoredLayers.Add(new[] { layer1, layer2 }); }
+        /// <summary>Nothing to do: with no collision solver, no bodies collide.</summary>
+        public static void IgnoreLayerCollision(int layer1, int layer2) { }
 
         /// <summary>The nearest enabled box of an active object along the ray, skipping layer 2 (Ignore Raycast).</summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
@@ -186,7 +185,6 @@ namespace UnityEngine
         }
 
         public int pixelWidth { get { return Screen.width; } }
-        public int pixelHeight { get { return Screen.height; } }
         float unitsPerPixel { get { return 2f * orthographicSize / Screen.height; } }
 
         public Ray ScreenPointToRay(Vector3 pixel)

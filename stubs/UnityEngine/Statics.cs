@@ -126,7 +126,6 @@ namespace UnityEngine
     {
         public string owner, what;
         public Rect rect;
-        public int depth;
         public override string ToString() { return owner + " \"" + what + "\" " + rect; }
     }
 
@@ -139,7 +138,7 @@ namespace UnityEngine
         static Rect Draw(Rect position, string what)
         {
             Rect onScreen = matrix.Apply(position);
-            Host.drawn.Add(new Drawn { owner = Host.guiOwner, what = what, rect = onScreen, depth = depth });
+            Host.drawn.Add(new Drawn { owner = Host.guiOwner, what = what, rect = onScreen });
             return onScreen;
         }
 
